@@ -1,0 +1,7 @@
+namespace Weldetec.Script
+{
+    /// <summary>
+    /// Takes no arguments and returns nothing.
+    /// </summary>
+    public delegate void RefreshDisplay();
+}
