@@ -55,12 +55,12 @@ namespace MelmeDor
                     {
                         try
                         {
-                            // The logo comes from the embedded bitmap resource, uses a white
-                            // colour argument, and is scaled to 10%.
+                            // The logo comes from the embedded bitmap resource, handed over as
+                            // its image file bytes, and is scaled to 10%.
                             iTextSharp.text.Image gif = 
                                 iTextSharp.text.Image.GetInstance(
-                                    MelmeDor.Properties.Resources.weldetec,
-                                    iTextSharp.text.BaseColor.WHITE);
+                                    (byte[])new System.Drawing.ImageConverter().ConvertTo(
+                                        MelmeDor.Properties.Resources.weldetec, typeof(byte[])));
                             gif.ScalePercent(10f);
 
                             iTextSharp.text.Font fontTitle = 
