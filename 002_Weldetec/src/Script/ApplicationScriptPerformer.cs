@@ -67,7 +67,7 @@ namespace Weldetec.Script
                 // Use this opportunity to prevent duplicates since the key must be unique.
                 // With .cs and .vb files having the same root name could result in duplicate
                 // keys, something that is rejected by the SortedDictionary class
-                string[] chunks = file.Split(new char[] { '\\' });
+                string[] chunks = file.Split(new char[] { '\\', Path.DirectorySeparatorChar });
                 string key = chunks[chunks.Length - 1];
                 // Both patterns require an extension, so a last dot is present; "my.test.cs"
                 // becomes "my.test".
