@@ -31,7 +31,7 @@ namespace Tests
 
         /// <summary>
         /// A grid as a form's designer makes it, its columns named with the suffixes LoadDataGrid
-        /// looks for, shown in a form.
+        /// looks for.
         /// </summary>
         static DataGridView makeGrid(Device device, string filter)
         {
@@ -39,7 +39,6 @@ namespace Tests
             grid.Columns.Add(new DataGridViewCheckBoxColumn { Name = "dgvSelect" });
             foreach (string name in new[] { "dgvAddress", "dgvName", "dgvCode", "dgvValue", "dgvUnits" })
                 grid.Columns.Add(name, name);
-            new Form { Controls = { grid } }.Show();
             MemoryGridSupport.LoadDataGrid(device, grid, "Main");
             MemoryGridSupport.UpdateDataGridVisibility(device, grid, filter, 0);
             return grid;

@@ -31,7 +31,8 @@ namespace Tests
 
         void answer()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+            // Only the dialogs Windows Forms itself makes: a window of the program's is never one.
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Assembly == typeof(Form).Assembly).ToList())
             {
                 ComboBox name = all(form).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
                 Button button = all(form).OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");

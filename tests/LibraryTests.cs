@@ -18,7 +18,6 @@ namespace Tests
             Color glass = ((Bitmap)resources.GetObject("MagnifyingGlass")).GetPixel(0, 0);
             Color cross = ((Bitmap)resources.GetObject("BlackX")).GetPixel(0, 0);
             var box = new SearchTextBox();
-            new Form { Controls = { box } }.Show();
             Assert.Equal(glass, ((Bitmap)box.Label.Image).GetPixel(0, 0));
 
             box.Text = "gain";
