@@ -42,6 +42,7 @@ namespace Tests
             menu.DropDownItems.Add("Open and run script...");
             performer.AddScriptsToMenu(menu, new[] { folder, Path.Combine(folder, "missing") });
             Assert.IsType<ToolStripSeparator>(menu.DropDownItems[1]);
+            Assert.Equal("Double", menu.DropDownItems[2].Text);
             Assert.Equal(script, menu.DropDownItems[2].Tag);
             Assert.Equal(3, menu.DropDownItems.Count);
         }

@@ -143,8 +143,7 @@ namespace Weldetec.Devices
             }
             if (value < MinimumValue || value > MaximumValue)
             {
-                error = String.Format("The {0} of {1} must lie between {2} and {3}.", kind, Name,
-                    ToValueString(MinimumValue), ToValueString(MaximumValue));
+                error = String.Format("The {0} of {1} must lie between {2} and {3}.", kind, Name, MinimumValue, MaximumValue);
                 return false;
             }
             return true;
