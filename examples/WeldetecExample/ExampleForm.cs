@@ -80,7 +80,7 @@ namespace WeldetecExample
             {
                 Name = name, Description = description, Address = address, StartBit = startBit, StopBit = stopBit,
                 MaximumValue = maximum, DefaultValue = defaultValue, Type = type, Units = units,
-                DisplayOrder = -1, DisplayGroup = 4, ReadOnlyLevel = visibilityLevel + 1,
+                DisplayGroup = 4, ReadOnlyLevel = visibilityLevel + 1,
             };
         }
 
