@@ -44,7 +44,6 @@ namespace MelmeDor
 
         PCBData pcb;
         StackUp stackUp;
-        int layerCount;
         /// <summary>
         /// Set while the window itself writes the grid or the layer count, so that the change
         /// handlers leave those writes alone.
@@ -72,12 +71,27 @@ namespace MelmeDor
             comboBoxDevice.SelectedIndex = 0;
 
             stackUp = new StackUp((double)numericUpDownTraceWidth.Value, (double)numericUpDownNotchLength.Value,
-                (double)numericUpDownNotchWidth.Value, notchAngle, pcb.GetMaxCAG() - StackUp.Halltolayer1);
+                (double)numericUpDownNotchWidth.Value, notchAngle, maxThickness);
             stackUp.AddLayer("Copper", "L1", copperWeight, 0, false);
             stackUp.AddLayer("Dielectric", "D1", 0, startDielectric, false);
             stackUp.AddLayer("Copper", "L2", copperWeight, 0, true);
-            layerCount = 2;
             showStackup();
+        }
+
+        /// <summary>
+        /// Copper layers in the stack: the even entries, L1 to Ln.
+        /// </summary>
+        int layerCount
+        {
+            get { return (stackUp.GetLayerCount() + 1) / 2; }
+        }
+
+        /// <summary>
+        /// Micrometres of stack that the coupling table reaches below the first layer.
+        /// </summary>
+        double maxThickness
+        {
+            get { return pcb.GetMaxCAG() - StackUp.Halltolayer1; }
         }
 
         int notchAngle
@@ -133,19 +147,13 @@ namespace MelmeDor
             bool inserted = true;
             // Four layers go in above the bottom copper layer, or the four above it come out.
             while (inserted && layerCount < wanted)
-            {
                 inserted = stackUp.Insert4Layers(stackUp.GetLayerCount() - 1, copperWeight, insertedDielectric);
-                if (inserted) layerCount += 2;
-            }
             while (layerCount > wanted)
-            {
                 stackUp.Remove4Layers(stackUp.GetLayerCount() - 5);
-                layerCount -= 2;
-            }
             showStackup();
             if (!inserted)
                 MessageBox.Show(this, String.Format("Two more copper layers would make the stack-up thicker than the {0} µm that the coupling table covers.",
-                    pcb.GetMaxCAG() - StackUp.Halltolayer1), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    maxThickness), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         private void dataGridViewStackup_CurrentCellDirtyStateChanged(object sender, EventArgs e)
@@ -172,7 +180,7 @@ namespace MelmeDor
                 error = "The coupling table has copper weights of " + String.Join(", ", pcb.GetCopperWeightValues()) + " oz only.";
             else if (!stackUp.ChangeLayer(e.RowIndex, weight, copper ? weight * oz2um : thickness, used))
                 error = String.Format("This change would make the stack-up thicker than the {0} µm that the coupling table covers.",
-                    pcb.GetMaxCAG() - StackUp.Halltolayer1);
+                    maxThickness);
 
             // The row shows what the stack holds: the old values after a refusal, and a copper
             // layer's new thickness after a change of weight.
@@ -255,7 +263,6 @@ namespace MelmeDor
                 // ImportStackup keeps the total thickness it finds, so the stack is emptied first.
                 stackUp.DeleteStackup();
                 stackUp.ImportStackup(dialog.FileName);
-                layerCount = (stackUp.GetLayerCount() + 1) / 2;
                 showStackup();
             }
         }
