@@ -93,12 +93,35 @@ namespace Tests
         }
 
         [Fact]
-        public void MotionStageNeedsOpenPort()
+        public void MotionStageOnStandIn()
         {
-            var stage = new TestSMCSupport();
-            Assert.False(stage.IsOpen());
-            Assert.StartsWith("COM port not open", Assert.Throws<Exception>(() => stage.Send(1, "TS")).Message);
-            Assert.StartsWith("COM port not open", Assert.Throws<Exception>(() => stage.Query(1, "TP")).Message);
+            string link = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stage-" + Guid.NewGuid().ToString("N"));
+            string script = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "stage.py");
+            var standIn = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", "\"" + script + "\" \"" + link + "\"") { UseShellExecute = false });
+            try
+            {
+                for (int i = 0; i < 100 && !System.IO.File.Exists(link); i++) System.Threading.Thread.Sleep(50);
+                var stage = new TestSMCSupport();
+                stage.Open(link);
+                stage.Home(1);
+                Assert.Equal(50, stage.Status(1));
+                stage.MoveRelative(1, 1.5);
+                stage.MoveAbs(1, 4);
+                stage.MoveRelative(1, -1);
+                Assert.Equal(3, stage.GetPosition(1));
+                stage.Home(1);
+                Assert.Equal(0, stage.GetPosition(1));
+                Assert.Equal(51, stage.Status(1));
+                stage.Shutdown();
+                Assert.False(stage.IsOpen());
+                Assert.StartsWith("COM port not open", Assert.Throws<Exception>(() => stage.Send(1, "TS")).Message);
+                Assert.StartsWith("COM port not open", Assert.Throws<Exception>(() => stage.Query(1, "TP")).Message);
+            }
+            finally
+            {
+                standIn.Kill();
+                System.IO.File.Delete(link);
+            }
         }
     }
 }

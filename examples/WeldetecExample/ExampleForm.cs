@@ -9,7 +9,7 @@ namespace WeldetecExample
 {
     /// <summary>
     /// A register grid for a small device built in code, driven by MemoryGridSupport, with a
-    /// Scripts menu and a report of the example's setup.
+    /// Scripts menu, a Stage menu for a serial motion stage and a report of the example's setup.
     /// </summary>
     public partial class ExampleForm : Form
     {
@@ -18,10 +18,14 @@ namespace WeldetecExample
 
         Device device = makeDevice();
         ApplicationScriptPerformer performer = new ApplicationScriptPerformer();
+        const int stageAddress = 1;
+        TestSMCSupport stage = new TestSMCSupport();
+        string stagePort;
 
-        public ExampleForm(string scriptsFolder)
+        public ExampleForm(string scriptsFolder, string stagePort)
         {
             InitializeComponent();
+            this.stagePort = stagePort;
 
             MemoryGridSupport.LoadDataGrid(device, dataGridViewRegisters, groupName, false, true, false, true);
             MemoryGridSupport.UpdateGroupFilters(device, comboBoxFilter, groupName, visibilityLevel);
@@ -177,6 +181,39 @@ namespace WeldetecExample
         private void openAndRunScriptToolStripMenuItem_Click(object sender, EventArgs e)
         {
             performer.OpenAndRunScript();
+        }
+
+        /// <summary>
+        /// Opens the stage on the port given on the command line at first use, then runs the
+        /// action; the stage's errors show in a message box.
+        /// </summary>
+        void useStage(Action action)
+        {
+            try
+            {
+                if (stagePort != null && !stage.IsOpen())
+                    stage.Open(stagePort);
+                action();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, "Stage", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void homeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            useStage(() => stage.Home(stageAddress));
+        }
+
+        private void moveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            useStage(() => stage.MoveRelative(stageAddress, 1));
+        }
+
+        private void positionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            useStage(() => MessageBox.Show(this, "Position: " + stage.GetPosition(stageAddress) + " mm", "Stage"));
         }
 
         private void reportToolStripMenuItem_Click(object sender, EventArgs e)
