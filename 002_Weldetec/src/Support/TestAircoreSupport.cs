@@ -183,6 +183,17 @@ namespace Weldetec.Support
 	
 		public void CloseOutputObject()
         {
+			try
+			{
+				if (null != ioObject)
+				{
+					closeMethod.Invoke(ioObject.IO, null);
+					Marshal.ReleaseComObject(ioObject);
+					ioObject = null;
+				}
+			}
+			catch
+			{ }
         }
 
         System.Reflection.Assembly iviVisaInteropDll = null;
