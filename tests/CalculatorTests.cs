@@ -224,6 +224,19 @@ namespace Tests
             Assert.Equal(3000 - 1400 / 2.0 + 100 + 45, pcb.GetInterpolatedValue(2, 90, 1, 0.5, 5, 1400));
             Assert.Equal(3000 - 1900 / 2.0, pcb.GetInterpolatedValue(1, 45, 1, 0.5, 5, 1900), 6);
             Assert.Equal(3400, pcb.GetMaxCAG());
+
+            // The table has dot decimals whatever the culture the calculator runs under.
+            string table = writeTable();
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(3000 - 1900 / 2.0 + 2.5, new PCBData(table).GetInterpolatedValue(1, 45, 1, 0.75, 5, 1900), 6);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }

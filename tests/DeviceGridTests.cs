@@ -61,6 +61,9 @@ namespace Tests
             Assert.Equal(new[] { "GAIN", "ENABLE", "OFFSET", "STATUS" }, visibleNames(grid));
             MemoryGridSupport.UpdateDataGridVisibility(device, grid, "Registers", 0);
             Assert.Equal(new[] { "REG0" }, visibleNames(grid));
+            device.FindGroup("Main").DefaultFilter = -1;
+            MemoryGridSupport.UpdateDataGridVisibility(device, grid, "None", 0);
+            Assert.Equal(new[] { "GAIN", "ENABLE", "OFFSET", "STATUS" }, visibleNames(grid));
 
             MemoryGridSupport.setSearchText(grid, "output");
             MemoryGridSupport.UpdateDataGridVisibility(device, grid, "Fields", 0);

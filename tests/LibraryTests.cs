@@ -98,6 +98,7 @@ namespace Tests
             string link = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stage-" + Guid.NewGuid().ToString("N"));
             string script = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "stage.py");
             var standIn = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", "\"" + script + "\" \"" + link + "\"") { UseShellExecute = false });
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
             try
             {
                 for (int i = 0; i < 100 && !System.IO.File.Exists(link); i++) System.Threading.Thread.Sleep(50);
@@ -109,6 +110,10 @@ namespace Tests
                 stage.MoveAbs(1, 4);
                 stage.MoveRelative(1, -1);
                 Assert.Equal(3, stage.GetPosition(1));
+                // The controller takes and gives dot decimals whatever the culture.
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                stage.MoveRelative(1, 0.5);
+                Assert.Equal(3.5, stage.GetPosition(1));
                 stage.Home(1);
                 Assert.Equal(0, stage.GetPosition(1));
                 Assert.Equal(51, stage.Status(1));
@@ -119,6 +124,7 @@ namespace Tests
             }
             finally
             {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
                 standIn.Kill();
                 System.IO.File.Delete(link);
             }

@@ -260,8 +260,6 @@ namespace MelmeDor
             dialog.Filter = "Stack-up files (*.csv)|*.csv|All files (*.*)|*.*";
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
-                // ImportStackup keeps the total thickness it finds, so the stack is emptied first.
-                stackUp.DeleteStackup();
                 stackUp.ImportStackup(dialog.FileName);
                 showStackup();
             }

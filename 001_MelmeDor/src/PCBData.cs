@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Globalization;
 using Interpolations.Linear;
 using System.Windows.Forms;
 using Weldetec.Support;
@@ -126,13 +127,13 @@ namespace MelmeDor
                     {
                         dataTable.Add(new Record
                         {
-                            copper_weight = Convert.ToDouble(tableValues[0]),
-                            notch_angle = Convert.ToDouble(tableValues[1]),
-                            notch_length = Convert.ToDouble(tableValues[2]),
-                            notch_width = Convert.ToDouble(tableValues[3]),
-                            trace_width = Convert.ToDouble(tableValues[4]),
-                            CAG = Convert.ToDouble(parameterNames[i]),
-                            Cf = Convert.ToDouble(tableValues[i])
+                            copper_weight = Convert.ToDouble(tableValues[0], CultureInfo.InvariantCulture),
+                            notch_angle = Convert.ToDouble(tableValues[1], CultureInfo.InvariantCulture),
+                            notch_length = Convert.ToDouble(tableValues[2], CultureInfo.InvariantCulture),
+                            notch_width = Convert.ToDouble(tableValues[3], CultureInfo.InvariantCulture),
+                            trace_width = Convert.ToDouble(tableValues[4], CultureInfo.InvariantCulture),
+                            CAG = Convert.ToDouble(parameterNames[i], CultureInfo.InvariantCulture),
+                            Cf = Convert.ToDouble(tableValues[i], CultureInfo.InvariantCulture)
                         });
 
                         count++;

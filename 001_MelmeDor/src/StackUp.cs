@@ -203,6 +203,7 @@ namespace MelmeDor
         public void ImportStackup(string filename)
         {
             stackup = new List<Layer>();
+            totalThickness = 0;
             using (StreamReader file = new StreamReader(filename))
             {
                 string line = file.ReadLine();

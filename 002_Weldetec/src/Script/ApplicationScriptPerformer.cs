@@ -174,6 +174,7 @@ namespace Weldetec.Script
                 ScriptErrorsForm errors = new ScriptErrorsForm();
                 errors.SetErrors(exception.Message);
                 errors.ShowDialog();
+                errors.Dispose();
             }
             catch (Exception exception)
             {

@@ -36,6 +36,7 @@ namespace Weldetec.Script
                     ((CheckBox)dataSource).Checked = true;
                 else if (string.Equals(value, "false", StringComparison.OrdinalIgnoreCase) ||
                          string.Equals(value, "no", StringComparison.OrdinalIgnoreCase) ||
+                         string.Equals(value, "disable", StringComparison.OrdinalIgnoreCase) ||
                          string.Equals(value, "disabled", StringComparison.OrdinalIgnoreCase) ||
                          string.Equals(value, "unselect", StringComparison.OrdinalIgnoreCase) ||
                          string.Equals(value, "0"))
@@ -51,6 +52,7 @@ namespace Weldetec.Script
                     ((RadioButton)dataSource).Checked = true;
                 else if (string.Equals(value, "false", StringComparison.OrdinalIgnoreCase) ||
                          string.Equals(value, "no", StringComparison.OrdinalIgnoreCase) ||
+                         string.Equals(value, "disable", StringComparison.OrdinalIgnoreCase) ||
                          string.Equals(value, "disabled", StringComparison.OrdinalIgnoreCase) ||
                          string.Equals(value, "unselect", StringComparison.OrdinalIgnoreCase) ||
                          string.Equals(value, "0"))

@@ -80,11 +80,11 @@ namespace Weldetec.Scripting
 
         /// <summary>
         /// The words ControlScriptDataSource takes for a check state: true, yes, enable, select or
-        /// 1; false, no, disabled, unselect or 0. Case is ignored but for the digits.
+        /// 1; false, no, disable, disabled, unselect or 0. Case is ignored but for the digits.
         /// </summary>
         internal static bool IsWordFor(string value, bool state)
         {
-            string[] words = state ? new[] { "true", "yes", "enable", "select" } : new[] { "false", "no", "disabled", "unselect" };
+            string[] words = state ? new[] { "true", "yes", "enable", "select" } : new[] { "false", "no", "disable", "disabled", "unselect" };
             if (string.Equals(value, state ? "1" : "0")) return true;
             foreach (string word in words)
                 if (string.Equals(value, word, StringComparison.OrdinalIgnoreCase)) return true;

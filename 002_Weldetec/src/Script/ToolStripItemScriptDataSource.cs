@@ -31,6 +31,7 @@ namespace Weldetec.Script
                     ((ToolStripMenuItem)dataSource).Checked = true;
                 else if (string.Equals(value, "false", StringComparison.OrdinalIgnoreCase) ||
                          string.Equals(value, "no", StringComparison.OrdinalIgnoreCase) ||
+                         string.Equals(value, "disable", StringComparison.OrdinalIgnoreCase) ||
                          string.Equals(value, "disabled", StringComparison.OrdinalIgnoreCase) ||
                          string.Equals(value, "unselect", StringComparison.OrdinalIgnoreCase) ||
                          string.Equals(value, "0"))

@@ -299,8 +299,8 @@ namespace Weldetec.Support
           filterSelector.Items.Add(nextFilter.Name);
         }
       }
-      if (group.DefaultFilter >= 0 && group.DefaultFilter < filterSelector.Items.Count)
-        filterSelector.SelectedIndex = group.DefaultFilter;
+      if (group.DefaultFilter >= 0 && group.DefaultFilter < group.Filters.Count)
+        filterSelector.SelectedIndex = filterSelector.Items.IndexOf(group.Filters[group.DefaultFilter].Name);
     }
   }
 
@@ -464,7 +464,7 @@ namespace Weldetec.Support
 
         // When the chosen index is outside the filter list, there is no filter, and rows are
         // picked by field type alone.
-        if (filterNum < group.Filters.Count)
+        if (filterNum >= 0 && filterNum < group.Filters.Count)
         {
           filter = group.Filters[filterNum];
           // Filters that require either of the two lowest display-group bits show locations; all

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO.Ports;
 using System.Threading;
 
@@ -132,21 +133,21 @@ namespace Weldetec.Support
         public void MoveRelative(int address, double position)
         {
             // F5 fixes five decimals, so 1.5 is sent as "PR1.50000".
-            this.Send(address, String.Format("PR{0:F5}", position));
+            this.Send(address, String.Format(CultureInfo.InvariantCulture, "PR{0:F5}", position));
             this.Wait(address, 51, 10);  //51 - ready   
         }
 
         public void MoveAbs(int address, double position)
         {
-            this.Send(address, String.Format("PA{0:F5}", position));
+            this.Send(address, String.Format(CultureInfo.InvariantCulture, "PA{0:F5}", position));
             this.Wait(address, 51, 10);  //51 - ready
         }
 
         public double GetPosition(int address)
         {
             string pos = this.Query(address, "TP");
-            // Drops the address and "TP" echo; conversion uses the current culture.
-            return Convert.ToDouble(pos.Substring(3));
+            // Drops the address and "TP" echo; the controller's reply has a dot decimal.
+            return Convert.ToDouble(pos.Substring(3), CultureInfo.InvariantCulture);
         }
 
 
