@@ -16,7 +16,7 @@ namespace MelmeDor
             string device_name, string layer_count, 
             decimal NW, decimal NL, decimal TW, int NA, 
             string device, decimal sensitivity,
-            string supply_voltge, string output_dir,
+            string supply_voltage, string output_dir,
             string input_range, string output_range,
             string qvo, decimal PTt, decimal Pvt, 
             string Cf_min, string Cf_typ, string Cf_max, 
@@ -57,11 +57,11 @@ namespace MelmeDor
                         {
                             // The logo comes from the embedded bitmap resource, handed over as
                             // its image file bytes, and is scaled to 10%.
-                            iTextSharp.text.Image gif = 
+                            iTextSharp.text.Image logo = 
                                 iTextSharp.text.Image.GetInstance(
                                     (byte[])new System.Drawing.ImageConverter().ConvertTo(
                                         MelmeDor.Properties.Resources.weldetec, typeof(byte[])));
-                            gif.ScalePercent(10f);
+                            logo.ScalePercent(10f);
 
                             iTextSharp.text.Font fontTitle = 
                                 FontFactory.GetFont("Helvetica-Bold", 20f);
@@ -132,7 +132,7 @@ namespace MelmeDor
                                 PdfWriter.GetInstance(pdfDoc, stream);
                                 pdfDoc.Open();
 
-                                pdfDoc.Add(gif);
+                                pdfDoc.Add(logo);
                                 pdfDoc.Add(parag);
                                 pdfDoc.Add(table);
 
@@ -140,7 +140,7 @@ namespace MelmeDor
                                 pdfDoc.Add(new Paragraph("Device = " + device));
                                 pdfDoc.Add(new Paragraph(Environment.NewLine + "Device Parameters:"));
                                 pdfDoc.Add(new Paragraph(string.Format("Sensitivity = {0:0.0} mV/G", sensitivity)));
-                                pdfDoc.Add(new Paragraph("Supply Voltge = " + supply_voltge));
+                                pdfDoc.Add(new Paragraph("Supply Voltge = " + supply_voltage));
                                 pdfDoc.Add(new Paragraph("Output Directionality = " + output_dir));
                                 pdfDoc.Add(new Paragraph("Differential Mag. Input Range = " + input_range));
                                 pdfDoc.Add(new Paragraph("Output Voltage Range = " + output_range));

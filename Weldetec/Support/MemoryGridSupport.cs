@@ -1123,7 +1123,7 @@ namespace Weldetec.Support
       {
         int nameIndex = getNameIndex(dataGridView);
         int selectIndex = getSelectIndex(dataGridView);
-        int valueIndex = getCodeIndex(dataGridView);
+        int codeIndex = getCodeIndex(dataGridView);
           if(group != null) {
             for (int i = 0; i < dataGridView.RowCount; i++)
             {
@@ -1132,7 +1132,7 @@ namespace Weldetec.Support
                 DeviceField field = device.FindField(group, dataGridView.Rows[i].Cells[nameIndex].Value.ToString());
                   if (dataGridView.Rows[i].Cells[selectIndex].Value != null && (bool)dataGridView.Rows[i].Cells[selectIndex].Value)
                   {
-                    if (device.GetFieldValue(field, out int value) && !dataGridView.Rows[i].Cells[valueIndex].ReadOnly)
+                    if (device.GetFieldValue(field, out int value) && !dataGridView.Rows[i].Cells[codeIndex].ReadOnly)
                       {
                         // The value is cast to uint without a range check, so a negative stored
                         // value becomes its two's-complement bit pattern, for example -1 becomes
