@@ -10,8 +10,7 @@ namespace Interpolations.Linear
         /// </summary>
         public static double Interpolate1D(double c0, double c1, double d)
         {
-            var r = ((c0 * (1.0 - d)) + (c1 * d));
-            return r;
+            return ((c0 * (1.0 - d)) + (c1 * d));
         }
         /// <summary>
         /// Each coord entry is a fractional index into the matching array dimension.

@@ -266,9 +266,7 @@ namespace MelmeDor
 
             // Calculate value Cf.
 
-            double result = Interpolation.Interpolate6D(dataArray, new double[] { x0, x1, x2, x3, x4, x5 });
-
-            return result;
+            return Interpolation.Interpolate6D(dataArray, new double[] { x0, x1, x2, x3, x4, x5 });
         }
     }
 

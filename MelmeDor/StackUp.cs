@@ -301,7 +301,7 @@ namespace MelmeDor
                         name = "L" + Convert.ToString((i / 2) + 1),
                         weight = copperWeight,
                         thickness = copperWeight * PCBCalculatorForm.oz2um,
-                        used = (i == 0 ? false : true)
+                        used = i != 0
                     };
                 }
                 else

@@ -590,7 +590,7 @@ namespace Weldetec.Support
                   int value = field.ParseCode(text);
                   bool wasSpecified = device.GetFieldValue(field, out int checkValue);
                   bool wasSelected = false;
-                  bool wasSelectedResult = device.IsFieldSelected(field, ref wasSelected);
+                  device.IsFieldSelected(field, ref wasSelected);
                   // A new or changed value ticks the row so it will be written. If the value is
                   // unchanged, the field keeps whatever selection state it had.
                   if (!wasSpecified || checkValue != value)
@@ -623,7 +623,7 @@ namespace Weldetec.Support
                   int value = field.ParseValue(text);
                   bool wasSpecified = device.GetFieldValue(field, out int checkValue);
                   bool wasSelected = false;
-                  bool wasSelectedResult = device.IsFieldSelected(field, ref wasSelected);
+                  device.IsFieldSelected(field, ref wasSelected);
                   if (!wasSpecified || checkValue != value)
                   {
                     // Value change = select field
@@ -665,10 +665,10 @@ namespace Weldetec.Support
 
           if(group != null) {
             DeviceField field = device.FindField(group, dataGridView.Rows[rowIndex].Cells[nameIndex].Value.ToString());
-            int value = ((DataGridViewComboBoxEditingControl)sender).SelectedIndex;
+            int value = senderControl.SelectedIndex;
             bool wasSpecified = device.GetFieldValue(field, out int checkValue);
             bool wasSelected = false;
-            bool wasSelectedResult = device.IsFieldSelected(field, ref wasSelected);
+            device.IsFieldSelected(field, ref wasSelected);
             if (!wasSpecified || checkValue != value)
             {
               // Value change = select field
@@ -1200,7 +1200,6 @@ namespace Weldetec.Support
       if (group != null)
       {
         int nameIndex = getNameIndex(dataGridView);
-        String type = String.Empty;
 
           if(group != null) {
             if(device.GetFieldValue(device.FindField(group, dataGridView.Rows[e.RowIndex].Cells[nameIndex].Value.ToString()), out int value)) {
@@ -1218,7 +1217,6 @@ namespace Weldetec.Support
     public static void SortToDisplayOrder(DataGridView dataGridView)
     {
       int displayOrderIndex = getDisplayOrderIndex(dataGridView);
-      int selectIndex = getSelectIndex(dataGridView);
 
       if (displayOrderIndex >= 0)
       {

@@ -19,13 +19,11 @@ namespace Weldetec.Support
 			Type resourceManagerType = iviVisaInteropDll.GetType("Ivi.Visa.Interop.ResourceManagerClass");
 			rsrcMgr = Activator.CreateInstance(resourceManagerType);
 			Type IEEEASCIIType = iviVisaInteropDll.GetType("Ivi.Visa.Interop.IEEEASCIIType");
-			object obj = Activator.CreateInstance(IEEEASCIIType);
 			Array vals = IEEEASCIIType.GetEnumValues();
 			IEEEASCIIAny = vals.GetValue(5);
 
             //Get the Message Interface type so that methods can be invoked by reflection.
             Type imessageType = iviVisaInteropDll.GetType("Ivi.Visa.Interop.IMessage");
-            Type intfType = imessageType.GetInterface("IMessage");
             clearMethod = imessageType.GetMethod("Clear");
             closeMethod = imessageType.GetMethod("Close");
 
