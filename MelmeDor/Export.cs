@@ -78,17 +78,17 @@ namespace MelmeDor
 
                             Chunk chnkHeader = new Chunk("Stackup:" + Environment.NewLine, fontBoldNormal);
 
-                            Phrase phrase1 = new Phrase(Environment.NewLine + Environment.NewLine);
-                            Phrase phrase2 = new Phrase(chnkTitle);
-                            Phrase phrase3 = new Phrase(Environment.NewLine);
-                            Phrase phrase4 = new Phrase(chnkHeader);
-                            Phrase phrase5 = new Phrase("Layers: " + layer_count, fontNormal);
+                            Phrase phraseSpace = new Phrase(Environment.NewLine + Environment.NewLine);
+                            Phrase phraseTitle = new Phrase(chnkTitle);
+                            Phrase phraseNewLine = new Phrase(Environment.NewLine);
+                            Phrase phraseHeader = new Phrase(chnkHeader);
+                            Phrase phraseLayers = new Phrase("Layers: " + layer_count, fontNormal);
 
-                            parag.Add(phrase1);
-                            parag.Add(phrase2);
-                            parag.Add(phrase3);
-                            parag.Add(phrase4);
-                            parag.Add(phrase5);
+                            parag.Add(phraseSpace);
+                            parag.Add(phraseTitle);
+                            parag.Add(phraseNewLine);
+                            parag.Add(phraseHeader);
+                            parag.Add(phraseLayers);
 
                             // The table has one column per grid column. The row loop below writes
                             // exactly five cells, so the grid is expected to have five columns.
