@@ -17,7 +17,7 @@ namespace MelmeDor
         private int count; // Number of recordings in data table.
 
         private List<Record> dataTable; // Data table with recordings.
-        private double[,,,,,] dataArray; // Six-dimensional array for iterpolation.
+        private double[,,,,,] dataArray; // Six-dimensional array for interpolation.
 
         // List of values in each parameter.
         private List<double> copper_weight_values;
@@ -144,7 +144,7 @@ namespace MelmeDor
             // Sorting must happen before structuring, because the array fill reads dataTable
             // strictly in order and assigns positions purely by sequence.
             sortData(); // Sort table data by parameters.
-            structureData(); // Create structured data ("6-dimensional array") for iterpolation.
+            structureData(); // Create structured data ("6-dimensional array") for interpolation.
 
             // Only dataArray and the per-parameter statistics are used after loading, so the flat
             // table is dropped here to free its memory.
@@ -271,7 +271,7 @@ namespace MelmeDor
     }
 
     /// <summary>
-    /// Record structure. Match data fom CSV file.
+    /// Record structure. Match data from CSV file.
     /// </summary>
     struct Record
     {

@@ -130,7 +130,7 @@ namespace MelmeDor
             }
         }
 
-        //A function that calculates the calls the Interpolation function 
+        //A function that calls the Interpolation function 
         //for each used layer and adds up their results
         public double CalculateCf(PCBData pPCB, 
             double pcbThicknessTolerance, double hallToLayerOffset)
@@ -239,7 +239,7 @@ namespace MelmeDor
             }
         }
 
-        //removes the 4 layers(2 dielectriz and 2 pads) whose first index is 
+        //removes the 4 layers(2 dielectric and 2 pads) whose first index is 
         //given as input. Also renames the rest of the layers appropriately
         public bool Remove4Layers(int firstlayernum) 
         {
@@ -272,7 +272,7 @@ namespace MelmeDor
             return true;
         }
 
-        //inserts 4 layers(2 dielectriz and 2 pads) after the layer whose
+        //inserts 4 layers(2 dielectric and 2 pads) after the layer whose
         //index in the stackup is given as input. Also renames the rest of 
         //the layers appropriately
         public bool Insert4Layers(int position, 

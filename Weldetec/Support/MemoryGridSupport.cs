@@ -102,7 +102,7 @@ namespace Weldetec.Support
 
 
         if(group != null) {
-          // Determine addressing format, assuming largest addressesto be least 4-bit mutiple with only zeros above it.
+          // Determine addressing format, assuming largest address to be the least 4-bit multiple with only zeros above it.
           for(int i = 0; i < group.Fields.Count; i++) {
             if(group.Fields[i].Address > largestAddress) {
               largestAddress = group.Fields[i].Address;
