@@ -81,12 +81,7 @@ namespace Weldetec.Support
 					catch (Exception found)
 					{
 						// A session that opened before the failure is closed as on success.
-						try
-						{
-							closeMethod.Invoke(ioObject.IO, null);
-						}
-						catch
-						{ }
+						CloseOutputObject();
                         MessageBox.Show(found.Message);
 						MessageBox.Show(parentForm, "No Instruments found. " + found.Message, parentForm.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
 					}
